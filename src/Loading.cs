@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Loading : MonoBehaviour
+{
+	public static string levelName = string.Empty;
+
+	public GUITexture loading;
+	
+	private float buildTexPageWidth = 800f;
+	
+	private float buildTexPageHeight = 1280f;
+	
+	private void Start()
+	{
+		GuiTextureSizer(loading, 800, 1280);
+	}
+	
+	private void Update()
+	{
+		if (Application.GetStreamProgressForLevel(levelName) == 1f)
+		{
+			Application.LoadLevel(levelName);
+		}
+	}
+	
+	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+	{
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
+	}
+}
