@@ -47,6 +47,14 @@ public class JStore : MonoBehaviour
 			"com.cyrivo.papertoss2015.3kpoints", 
 			"com.cyrivo.papertoss2015.4kpoints",  
 		};
+		GoogleIAB.queryInventory( SKUs );
+	}
+	
+	void OnDisable() {
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
 	}
 	
 	void checkLocks() {
@@ -99,6 +107,7 @@ public class JStore : MonoBehaviour
 			"com.cyrivo.papertoss2015.3kpoints", 
 			"com.cyrivo.papertoss2015.4kpoints",  
 		};
+		GoogleIAB.queryInventory( SKUs );
 	}
 
 		 
