@@ -374,6 +374,11 @@ namespace UnityEngine
 	{
 		public static void LoadLevel(string name)
 		{
+			if (!Engine.levels.ContainsKey(name))
+			{
+				Engine.Show("level " + name + " is not in the build");
+				return;
+			}
 			Engine.nextLevel = name;
 		}
 
