@@ -17,11 +17,11 @@ namespace UnityEngine
 		internal static string nextLevel;
 		internal static bool clicked;
 		static List<Timer> timers = new List<Timer>();
-		static float time;
+		static double time;
 
 		class Timer
 		{
-			public float due;
+			public double due;
 			public Object owner;
 			public Action action;
 		}
@@ -63,14 +63,14 @@ namespace UnityEngine
 		// One frame of 1/60 s: Awake then Start for new scripts, Update, OnGUI, the Invokes that are due, then a level that was asked for.
 		public static void Frame()
 		{
-			time += Time.deltaTime;
+			time += 1.0 / 60.0;
 			List<MonoBehaviour> starting = fresh.Where(s => s.gameObject.activeInHierarchy).ToList();
 			fresh.RemoveAll(starting.Contains);
 			starting.ForEach(s => Send(s, "Awake"));
 			starting.ForEach(s => Send(s, "Start"));
 			Scripts().ForEach(s => Send(s, "Update"));
 			Scripts().ForEach(s => Send(s, "OnGUI"));
-			foreach (Timer timer in timers.Where(t => t.due <= time).OrderBy(t => t.due).ToList())
+			foreach (Timer timer in timers.Where(t => t.due < time + 0.001).OrderBy(t => t.due).ToList())
 			{
 				timers.Remove(timer);
 				if (timer.owner == null || timer.owner)
