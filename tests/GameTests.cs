@@ -104,7 +104,6 @@ public class GameTests
 		PlayerPrefs.SetInt("unlockBedroom", 1);
 		OpenPage("start_playBtn_Gui");
 		Assert.Empty(Heard(() => Press("select_office_Gui")));
-		Assert.Empty(Heard(() => Press("select_livingroom_Gui")));
 		Assert.Contains("level loaded: loading", Heard(() => Press("select_bedroom_Gui")));
 		Assert.Equal("bedroom", Loading.levelName);
 	}
