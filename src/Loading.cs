@@ -12,7 +12,7 @@ public class Loading : MonoBehaviour
 	
 	private void Start()
 	{
-		GuiTextureSizer(loading, 800, 1280);
+		GuiTextureSizer(loading, buildTexPageWidth, buildTexPageHeight);
 	}
 	
 	private void Update()

@@ -194,7 +194,7 @@ public class MenuManager : MonoBehaviour
 
 	private void Start()
 	{
-		if ((bool)gameConfigs.mee)
+		if (gameConfigs.mee)
 		{
 			gameConfigs.mee.runActions(gameConfigs.MENU_page);
 		}
@@ -212,27 +212,27 @@ public class MenuManager : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt(ThrowingScript.unlockOffice) > 0)
 		{
-			office_lock.gameObject.SetActive(value: false);
+			office_lock.gameObject.SetActive(false);
 		}
 		else
 		{
-			office_lock.gameObject.SetActive(value: true);
+			office_lock.gameObject.SetActive(true);
 		}
 		if (PlayerPrefs.GetInt(ThrowingScript.unlockBedroom) > 0)
 		{
-			bedroom_lock.gameObject.SetActive(value: false);
+			bedroom_lock.gameObject.SetActive(false);
 		}
 		else
 		{
-			bedroom_lock.gameObject.SetActive(value: true);
+			bedroom_lock.gameObject.SetActive(true);
 		}
 		if (PlayerPrefs.GetInt(ThrowingScript.unlockLivingroom) > 0)
 		{
-			livingroom_lock.gameObject.SetActive(value: false);
+			livingroom_lock.gameObject.SetActive(false);
 		}
 		else
 		{
-			livingroom_lock.gameObject.SetActive(value: true);
+			livingroom_lock.gameObject.SetActive(true);
 		}
 	}
 
@@ -243,7 +243,7 @@ public class MenuManager : MonoBehaviour
 
 	private void StartPagePositions()
 	{
-		GuiTextureSizer(start_background_Gui, 800f, 1280f);
+		GuiTextureSizer(start_background_Gui, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer(start_paperBG_Gui, 720f, 806.4f);
 		GuiTextureSizer(start_title_PaperToss_Gui, 648f, 216f);
 		GuiTextureSizer(start_title_2015_Gui, 192f, 88f);
@@ -653,6 +653,6 @@ public class MenuManager : MonoBehaviour
 
 	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (textureWidth / buildTexPageWidth), (float)Screen.height * (textureHeight / buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
 	}
 }
