@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 
@@ -22,7 +21,7 @@ public class GSConfig : MonoBehaviour
 	private void Start()
 	{
 		PlayGameServices.init("YOUR_PLAY_GAMES_APP_ID", true, true, true);
-		GPGManager.authenticationSucceededEvent += new Action<string>(authenticationSucceededEvent);
+		GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
 	}
 
  	private void Update()
@@ -31,7 +30,7 @@ public class GSConfig : MonoBehaviour
 	
 	private void OnDisable()
 	{
-		GPGManager.authenticationSucceededEvent -= new Action<string>(authenticationSucceededEvent);
+		GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
 	}
 	
 	private void authenticationSucceededEvent(string param)
