@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class ChildAnimation : MonoBehaviour
@@ -23,7 +22,7 @@ public class ChildAnimation : MonoBehaviour
 			animation.CrossFade("ChildAnimation");
 			if (!alreadyHit)
 			{
-				HitAnimationSounds[UnityEngine.Random.Range(0, HitAnimationSounds.Length)].audio.Play();
+				HitAnimationSounds[Random.Range(0, HitAnimationSounds.Length)].audio.Play();
 				alreadyHit = true;
 				col.gameObject.tag = "BallPrefab2";
 				Invoke("AlreadyHit", 2f);
@@ -38,7 +37,7 @@ public class ChildAnimation : MonoBehaviour
 			ThrowingScript.selectGrenade = false;
 			if (!alreadyHit)
 			{
-				HitAnimationSounds[UnityEngine.Random.Range(0, HitAnimationSounds.Length)].audio.Play();
+				HitAnimationSounds[Random.Range(0, HitAnimationSounds.Length)].audio.Play();
 				alreadyHit = true;
 				col.gameObject.tag = "BallPrefab2";
 				Invoke("AlreadyHit", 2f);

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class GrenadeEffect : MonoBehaviour
@@ -19,9 +18,9 @@ public class GrenadeEffect : MonoBehaviour
 	{
 		if (col.gameObject.tag == "BallPrefab" && ThrowingScript.selectedObject == "Grenade")
 		{
-			grenadeInstantiate = UnityEngine.Object.Instantiate(grenadeEffect, col.gameObject.transform.position, Quaternion.identity) as GameObject;
+			grenadeInstantiate = Instantiate(grenadeEffect, col.gameObject.transform.position, Quaternion.identity) as GameObject;
 			EasySounds.myscript.Sound_Grenade.audio.Play();
-			UnityEngine.Object.Destroy(col.gameObject, 0.5f);
+			Destroy(col.gameObject, 0.5f);
 		}
 	}
 }
