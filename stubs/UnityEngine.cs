@@ -192,9 +192,9 @@ namespace UnityEngine
 			Component component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
 			components.Add(component);
-			if (component is MonoBehaviour)
+			if (component is MonoBehaviour script)
 			{
-				Engine.fresh.Add((MonoBehaviour)component);
+				Engine.fresh.Add(script);
 			}
 			return component;
 		}
@@ -395,14 +395,14 @@ namespace UnityEngine
 	{
 		static Dictionary<string, object> prefs = new Dictionary<string, object>();
 
-		public static int GetInt(string key) => prefs.TryGetValue(key, out object value) && value is int ? (int)value : 0;
+		public static int GetInt(string key) => prefs.TryGetValue(key, out object value) && value is int number ? number : 0;
 
 		public static void SetInt(string key, int value)
 		{
 			prefs[key] = value;
 		}
 
-		public static string GetString(string key) => prefs.TryGetValue(key, out object value) && value is string ? (string)value : "";
+		public static string GetString(string key) => prefs.TryGetValue(key, out object value) && value is string text ? text : "";
 
 		public static void SetString(string key, string value)
 		{
